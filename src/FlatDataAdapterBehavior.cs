@@ -9,7 +9,6 @@ namespace DevExpress.TreeMap.Native {
     using System;
     using System.Collections;
     using System.Collections.Generic;
-    using System.Collections.Specialized;
     using System.ComponentModel;
     using System.Linq;
     using System.Windows.Forms;
@@ -44,7 +43,7 @@ namespace DevExpress.TreeMap.Native {
             this.adapter = adapter;
             this.groupController = groupController;
             GroupDataMembers = new GroupDataMemberCollection();
-            GroupDataMembers.CollectionChanged += OnGroupDataMembersChanged;
+            GroupDataMembers.CollectionChanged += delegate { adapter.UpdateData(); };
         }
         public object DataSource {
             get { return dataSource; }
@@ -73,9 +72,6 @@ namespace DevExpress.TreeMap.Native {
         }
         void Set<TValue>(ref TValue field, TValue value) {
             field = value;
-            adapter.UpdateData();
-        }
-        void OnGroupDataMembersChanged(object sender, NotifyCollectionChangedEventArgs e) {
             adapter.UpdateData();
         }
         public void UpdateData() {

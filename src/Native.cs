@@ -3,7 +3,6 @@ namespace DevExpress.XtraTreeMap.Native {
     using System.Collections;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
-    using System.Collections.Specialized;
     using System.ComponentModel;
     using System.Drawing;
     using System.Drawing.Drawing2D;
@@ -37,7 +36,8 @@ namespace DevExpress.XtraTreeMap.Native {
             public double Start;
             public double Sweep;
         }
-        internal readonly ToolTip ToolTip = new ToolTip();
+        readonly ToolTip toolTip = new ToolTip();
+        internal string ToolTipText = "";
         SunburstHighlightMode highlightMode = SunburstHighlightMode.PathFromRoot;
         int holeRadiusPercent = 20;
         double startAngle;
@@ -187,14 +187,16 @@ namespace DevExpress.XtraTreeMap.Native {
         }
         public override void MouseMove(Point point) {
             ISunburstItem item = CalcHitInfo(point).Item;
-            if(item != hoveredItem) SetHoveredItem(item);
+            if(item != hoveredItem) SetHoveredItem(item, point);
         }
         public override void MouseLeave() {
-            SetHoveredItem(null);
+            SetHoveredItem(null, Point.Empty);
         }
-        void SetHoveredItem(ISunburstItem item) {
+        void SetHoveredItem(ISunburstItem item, Point point) {
             hoveredItem = item;
-            ToolTip.SetToolTip(Owner, item == null ? string.Empty : FormatText(toolTipLeafPattern, item));
+            ToolTipText = item == null ? "" : FormatText(toolTipLeafPattern, item);
+            if(item == null) toolTip.Hide(Owner);
+            else toolTip.Show(ToolTipText, Owner, point.X, point.Y + 20);
             Owner.Invalidate();
         }
     }
@@ -206,7 +208,7 @@ namespace DevExpress.XtraTreeMap.Native {
         object dataSource;
         public SunburstHierarchicalDataAdapterBehavior(SunburstHierarchicalDataAdapter adapter) {
             this.adapter = adapter;
-            mappings.CollectionChanged += OnMappingsChanged;
+            mappings.CollectionChanged += delegate { UpdateData(); };
         }
         public object DataSource {
             get { return dataSource; }
@@ -225,9 +227,6 @@ namespace DevExpress.XtraTreeMap.Native {
             foreach(SunburstHierarchicalDataMapping mapping in behavior.mappings) {
                 mappings.Add(new SunburstHierarchicalDataMapping { Type = mapping.Type, LabelDataMember = mapping.LabelDataMember, ValueDataMember = mapping.ValueDataMember, ChildrenDataMember = mapping.ChildrenDataMember });
             }
-        }
-        void OnMappingsChanged(object sender, NotifyCollectionChangedEventArgs e) {
-            UpdateData();
         }
         void UpdateData() {
             adapter.InnerItems.Clear();

@@ -23,7 +23,7 @@ namespace Sunburst.Tests {
         public string Hover(bool leave) {
             if(leave) OnMouseLeave(EventArgs.Empty);
             else OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, 166, 124, 0));
-            return ((InnerSunburst)InnerHierarchicalControl).ToolTip.GetToolTip(this);
+            return ((InnerSunburst)InnerHierarchicalControl).ToolTipText;
         }
         public string PixelsAt(params int[] xy) {
             using(Bitmap bitmap = new Bitmap(200, 200)) {
@@ -86,6 +86,7 @@ namespace Sunburst.Tests {
         [Fact]
         public void HoverHighlightsPathAndShowsToolTip() {
             TestSunburst control = new TestSunburst(CreateStorage());
+            new Form().Controls.Add(control);
             string plain = control.PixelsAt(166, 124, 76, 166), light = ControlPaint.Light(control.ItemStyle.Fill).Name;
             Assert.Equal("a: 1", control.Hover(false));
             Assert.Equal(light + " " + light + plain.Substring(8), control.PixelsAt(166, 124, 138, 114, 76, 166));
@@ -119,6 +120,7 @@ namespace Sunburst.Tests {
             adapter.GroupDataMembersSerializable = "Region;Country";
             TestSunburst control = new TestSunburst(adapter);
             Assert.Equal("East/DE/a", control.LabelsAt(190, 110));
+            Assert.Equal(3, control.CalcHitInfo(new Point(130, 110)).Item.Value);
             Assert.Same(table.Rows[0], ((DataRowView)control.CalcHitInfo(new Point(190, 110)).Item.Tag).Row);
             SunburstFlatDataAdapter clone = (SunburstFlatDataAdapter)adapter.Clone();
             Assert.Equal(new object[] { dataSet, "Sales", "Sales", "Name", "Region;Country" }, new object[] { clone.DataSource, clone.DataMember, clone.ValueDataMember, clone.LabelDataMember, clone.GroupDataMembersSerializable });
