@@ -141,7 +141,7 @@ namespace DevExpress.XtraTreeMap.Native {
         }
         public override void Paint(Graphics graphics) {
             List<Segment> segments = CalcLayout();
-            List<ISunburstItem> highlighted = highlightMode == SunburstHighlightMode.PathFromRoot ? GetItemPath(hoveredItem) : new List<ISunburstItem>();
+            List<ISunburstItem> highlighted = highlightMode == SunburstHighlightMode.PathFromRoot ? GetItemPath(segments, hoveredItem) : new List<ISunburstItem>();
             graphics.SmoothingMode = SmoothingMode.AntiAlias;
             using(Pen border = new Pen(ItemStyle.Border))
             using(Brush textBrush = new SolidBrush(Owner.ForeColor))
@@ -180,8 +180,11 @@ namespace DevExpress.XtraTreeMap.Native {
             return new SunburstHitInfo(hit == null ? null : hit.Item);
         }
         public List<ISunburstItem> GetItemPath(ISunburstItem item) {
+            return GetItemPath(CalcLayout(), item);
+        }
+        static List<ISunburstItem> GetItemPath(List<Segment> segments, ISunburstItem item) {
             List<ISunburstItem> path = new List<ISunburstItem>();
-            Segment segment = CalcLayout().Find(s => s.Item == item);
+            Segment segment = segments.Find(s => s.Item == item);
             for(; segment != null; segment = segment.Parent) path.Insert(0, segment.Item);
             return path;
         }
