@@ -122,8 +122,8 @@ namespace DevExpress.XtraTreeMap {
         /// </summary>
         public override void Assign(SunburstElement obj) {
             base.Assign(obj);
-            SunburstFlatDataAdapter sunburst = obj as SunburstFlatDataAdapter;
-            if(sunburst != null) behavior.Assign(sunburst.behavior);
+            SunburstFlatDataAdapter flatAdapter = obj as SunburstFlatDataAdapter;
+            if(flatAdapter != null) behavior.Assign(flatAdapter.behavior);
         }
     }
     #endregion
