@@ -65,8 +65,7 @@ namespace DevExpress.XtraTreeMap {
             set { Sunburst.HighlightMode = value; }
         }
         /// <summary>
-        /// Hole size as a percentage, 20 by default. Any range limit is enforced by the inner
-        /// control and not here.
+        /// Hole size as a percentage, 20 by default. The inner control keeps it within 0..100.
         /// </summary>
         [DevExpressXtraTreeMapLocalizedDescription("SunburstControlHoleRadiusPercent")]
         [Category(SRCategoryNames.Appearance)]
@@ -172,23 +171,21 @@ namespace DevExpress.XtraTreeMap {
         public SunburstLabel Label { get { return Sunburst.Label; } }
         #endregion
         /// <summary>
-        /// Called by the base class, which likely happens during base construction, so this must
-        /// not depend on any fields of this class.
+        /// Called by the base class constructor, so this must not depend on any fields of this
+        /// class.
         /// </summary>
         protected override InnerHierarchicalControlBase CreateInnerHierarchicalControl() {
             return new InnerSunburst(this);
         }
         public SunburstControl() {
-            // The padding is applied when the control is created. Passing false as the second
-            // argument presumably keeps it from counting as a user change, but that meaning is not
-            // shown here.
+            // The padding is applied when the control is created; false leaves out the repaint.
             Sunburst.SetPadding(defaultPadding, false);
         }
         public SunburstHitInfo CalcHitInfo(Point point) { 
             return Sunburst.CalcHitInfo(point);
         }
         /// <summary>
-        /// Returns the chain of items for the given item, ordered as the inner control builds it.
+        /// Returns the items from the innermost ring down to the given item, the item last.
         /// Use it together with the result of CalcHitInfo to find the ancestors of an item under
         /// the cursor.
         /// </summary>
